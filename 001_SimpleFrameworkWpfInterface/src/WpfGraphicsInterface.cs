@@ -42,7 +42,7 @@ namespace SimpleFrameworkWpfInterface
 
         public event System.EventHandler<RosterViewerLib.SimpleFramework.Controls.SizeChangedEventArgs> SizeChanged;
 
-        public WpfGraphicsInterface(System.Windows.Window window)
+        public WpfGraphicsInterface(System.Windows.Window window, WpfCanvas canvas)
         {
             // DPI is read once, at construction. Moving the window to a monitor with a different
             // DPI does not update these values.
@@ -51,9 +51,7 @@ namespace SimpleFrameworkWpfInterface
             this.dpiX = dpiScale.PixelsPerInchX; 
             this.dpiY = dpiScale.PixelsPerInchY;
 
-            Canvas = new WpfCanvas();
-            // The canvas replaces any content the window already had.
-            window.Content = Canvas;
+            Canvas = canvas;
 
             // Native size changes are turned into the viewer's event args; nothing is raised when
             // there are no subscribers.

@@ -3,7 +3,7 @@ using System.Windows;
 using SimpleFrameworkWpfInterface;
 using RosterViewerLib;
 using System.Windows.Controls;
-using SimpleFramework.Controls;
+using RosterViewerLib.SimpleFramework.Controls;
 
 namespace RosterViewer
 {

@@ -17,12 +17,12 @@ public struct SPoint
     /// <summary>
     /// The horizontal coordinate.
     /// </summary>
-    public double X { get; set; }
+    public double X { get; }
 
     /// <summary>
     /// The vertical coordinate.
     /// </summary>
-    public double Y { get; set; }
+    public double Y { get; }
 }
 
 /// <summary>
@@ -58,12 +58,12 @@ public struct SVector
     /// <summary>
     /// The horizontal component.
     /// </summary>
-    public double X { get; set; }
+    public double X { get; }
 
     /// <summary>
     /// The vertical component.
     /// </summary>
-    public double Y { get; set; }
+    public double Y { get; }
 }
 
 /// <summary>
@@ -85,22 +85,22 @@ public struct SRect
     /// <summary>
     /// The horizontal coordinate of the left side.
     /// </summary>
-    public double X { get; set; }
+    public double X { get; }
 
     /// <summary>
     /// The vertical coordinate of the top side.
     /// </summary>
-    public double Y { get; set; }
+    public double Y { get; }
 
     /// <summary>
     /// The width.
     /// </summary>
-    public double Width { get; set; }
+    public double Width { get; }
 
     /// <summary>
     /// The height.
     /// </summary>
-    public double Height { get; set; }
+    public double Height { get; }
 
     /// <summary>
     /// The horizontal coordinate of the left side, the same as X.

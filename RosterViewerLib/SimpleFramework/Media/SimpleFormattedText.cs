@@ -1,3 +1,5 @@
+using System;
+
 namespace RosterViewerLib.SimpleFramework.Media;
 
 /// <summary>
@@ -15,7 +17,7 @@ public class SimpleFormattedText
         GlyphTypeface = glyphTypeface;
         FontSize = fontSize;
 
-        string[] lines = text.Split(LineBreaks, System.StringSplitOptions.None);
+        string[] lines = text.Split(LineBreaks, StringSplitOptions.None);
         GlyphIndexes = new ushort[lines.Length][];
         AdvanceWidths = new double[lines.Length][];
         for (int i = 0; i < lines.Length; i++)

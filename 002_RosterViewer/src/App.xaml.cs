@@ -60,11 +60,22 @@ namespace RosterViewer
         }
 
         /// <summary>
-        /// Must not throw: any exception here would itself raise this event again, hence the empty
-        /// catch.
+        /// Set while this thread runs the first-chance handler.
+        /// </summary>
+        [ThreadStatic]
+        private static bool loggingFirstChanceException;
+
+        /// <summary>
+        /// Must not throw. Even a caught exception here raises this event again, so a nested call
+        /// returns at once instead of recursing until the stack overflows.
         /// </summary>
         private void CurrentDomain_FirstChanceException( object sender, FirstChanceExceptionEventArgs e )
         {
+            if( loggingFirstChanceException )
+            {
+                return;
+            }
+            loggingFirstChanceException = true;
             string message = GetErrorMessage( e.Exception );
             Console.WriteLine( message );
             try
@@ -102,6 +113,10 @@ namespace RosterViewer
             catch
             {
             }
+            finally
+            {
+                loggingFirstChanceException = false;
+            }
 
         }
         private void App_DispatcherUnhandledException( object sender, DispatcherUnhandledExceptionEventArgs e )
@@ -138,6 +153,13 @@ namespace RosterViewer
 
         private void ProcessException( Exception ex, bool terminal )
         {
+            // The dialogs are WPF windows, which only the UI thread may create, so a call from
+            // another thread waits for the UI thread to run it.
+            if( !Dispatcher.CheckAccess() )
+            {
+                Dispatcher.Invoke( () => ProcessException( ex, terminal ) );
+                return;
+            }
             string exMessage = GetErrorMessage( ex );
             if( terminal )
             {

@@ -72,7 +72,7 @@ public class WpfWindowInterface : IWindowInterface
     
     public void Close() => Window.Close();
 
-    public IFileDialog CreateOpenFileDialog() => new Wind32OpenFileDialogWrapper();
+    public IFileDialog CreateOpenFileDialog() => new Win32OpenFileDialogWrapper();
     public IFileDialog CreateSaveFileDialog() => new Win32SaveFileDialogWrapper();
 
 	public void OpenUrl(string url)
@@ -106,11 +106,11 @@ class Win32SaveFileDialogWrapper : Win32FileDialogWrapper, IFileDialog
     public bool Multiselect { get; set; }
 }
 
-class Wind32OpenFileDialogWrapper : Win32FileDialogWrapper, IFileDialog
+class Win32OpenFileDialogWrapper : Win32FileDialogWrapper, IFileDialog
 {
     private readonly Microsoft.Win32.OpenFileDialog fileDialog;
 
-    public Wind32OpenFileDialogWrapper()
+    public Win32OpenFileDialogWrapper()
     {
         fileDialog = new Microsoft.Win32.OpenFileDialog();
     }

@@ -320,7 +320,7 @@ namespace SimpleFrameworkWpfInterface
         {
             // Characters the font cannot map fall back to the glyph mapped for code 63, the
             // question mark. This throws if the font has no glyph for it.
-            if (!glyphTypeface.CharacterToGlyphMap.TryGetValue((int)glyph, out ushort index))
+            if (!glyphTypeface.CharacterToGlyphMap.TryGetValue(glyph, out ushort index))
                 index = glyphTypeface.CharacterToGlyphMap[63];
 
             // The glyph index is returned along with its width, so callers can lay out text by

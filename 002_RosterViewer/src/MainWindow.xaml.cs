@@ -25,7 +25,7 @@ namespace RosterViewer
                 InitializeComponent();
 
                 // Only the construction matters; the instance is not kept.
-                new RosterViewerWindow( (SimplePanel)null );
+                new RosterViewerWindow( null );
             }
             catch (Exception ex)
             {
